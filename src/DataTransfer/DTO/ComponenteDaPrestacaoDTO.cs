@@ -1,0 +1,8 @@
+namespace DataTransfer.DTO
+{
+    public class ComponenteDaPrestacaoDTO
+    {
+        public string Nome { get; set; }
+        public decimal Valor { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace DorraVo.CTe
+{
+    public class RefNFCTe
+    {
+    }
+}
