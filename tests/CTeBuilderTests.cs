@@ -101,6 +101,7 @@ namespace CTe.Tests
         {
             var cte = Build(NovoCTe(), " ");
 
+            Assert.Equal(0, cte.Identificacao.cCT);
             Assert.Null(cte.Identificacao.toma4);
             Assert.Null(cte.Expedidor);
             Assert.Null(cte.Recebedor);
