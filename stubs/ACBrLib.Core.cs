@@ -62,14 +62,21 @@ namespace ACBrLib.Core.CTe
         public TomadorCTe toma4 { get; set; }
     }
 
-    public class TomadorCTe
+    /// <summary>
+    /// The fields that every party other than the issuer shares.
+    /// </summary>
+    public abstract class ParticipanteCTe
     {
-        public int toma { get; set; }
         public string CNPJCPF { get; set; }
         public string IE { get; set; }
         public string xNome { get; set; }
-        public string xFant { get; set; }
         public string fone { get; set; }
+    }
+
+    public class TomadorCTe : ParticipanteCTe
+    {
+        public int toma { get; set; }
+        public string xFant { get; set; }
         public EnderecoTomadorCTe enderToma { get; set; }
     }
 
@@ -128,42 +135,26 @@ namespace ACBrLib.Core.CTe
         public string CRT { get; set; }
     }
 
-    public class RemetenteCTe
+    public class RemetenteCTe : ParticipanteCTe
     {
-        public string CNPJCPF { get; set; }
-        public string IE { get; set; }
-        public string xNome { get; set; }
         public string xFant { get; set; }
-        public string fone { get; set; }
         public EnderRemeCTe enderReme { get; set; }
     }
 
-    public class ExpedidorCTe
+    public class ExpedidorCTe : ParticipanteCTe
     {
-        public string CNPJCPF { get; set; }
-        public string IE { get; set; }
-        public string xNome { get; set; }
-        public string fone { get; set; }
         public string email { get; set; }
         public List<EnderExpedCTe> enderExped { get; } = new List<EnderExpedCTe>();
     }
 
-    public class DestinatarioCTe
+    public class DestinatarioCTe : ParticipanteCTe
     {
-        public string CNPJCPF { get; set; }
-        public string IE { get; set; }
         public string ISUF { get; set; }
-        public string xNome { get; set; }
-        public string fone { get; set; }
         public EnderDestCTe enderDest { get; set; }
     }
 
-    public class RecebedorCTe
+    public class RecebedorCTe : ParticipanteCTe
     {
-        public string CNPJCPF { get; set; }
-        public string IE { get; set; }
-        public string xNome { get; set; }
-        public string fone { get; set; }
         public string email { get; set; }
         public List<EnderRecebCTe> enderReceb { get; } = new List<EnderRecebCTe>();
     }
