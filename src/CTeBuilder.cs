@@ -288,10 +288,10 @@ namespace DorraVo.CTe
             };
             // This group depends on the Simples Nacional indicator, not on the CST. When the
             // indicator is 1 it is set alongside whichever CST group above matched. Its CST is
-            // always "01".
+            // always "90".
             informacoesImpostosCtev4_00.ICMSSN = cteDTO.Icms.IndicadorSimplesNacional != 1 ? null : new ICMSCTe
             {
-                cst = "01",
+                cst = "90",
                 indSN = cteDTO.Icms.IndicadorSimplesNacional,
             };
             informacoesImpostosCtev4_00.infAdFisco = cteDTO.InfoAdicionaisFisco;

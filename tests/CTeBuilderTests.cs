@@ -150,7 +150,7 @@ namespace CTe.Tests
             var impostos = Build(dto).InformacoesRelativasImpostos;
 
             Assert.NotNull(impostos.ICMS60);
-            Assert.Equal(("01", 1), (impostos.ICMSSN.cst, impostos.ICMSSN.indSN));
+            Assert.Equal(("90", 1), (impostos.ICMSSN.cst, impostos.ICMSSN.indSN));
         }
 
         [Fact]
