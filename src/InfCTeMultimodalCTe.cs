@@ -3,8 +3,8 @@ namespace DorraVo.CTe
     public class InfCTeMultimodalCTe
     {
         /// <summary>
-        /// Multimodal key held as long, so any leading zeros are lost.
+        /// Multimodal access key, held as text: its 44 digits don't fit a long.
         /// </summary>
-        public long chCTeMultimodal { get; set; }
+        public string chCTeMultimodal { get; set; }
     }
 }
