@@ -21,7 +21,7 @@ namespace CTe.Tests
             Cpf = cpf,
             Nome = "Pessoa " + cnpj,
             Telefone = "(11) 3333-4444",
-            Endereco = new EnderecoDTO { Logradouro = "Rua A", Numero = "1", Cep = "01001000", Municipio = Municipio }
+            Endereco = new EnderecoDTO { Logradouro = "Rua A", Numero = "1", Cep = "01001-000", Municipio = Municipio }
         };
 
         /// <summary>
@@ -81,6 +81,7 @@ namespace CTe.Tests
             Assert.Equal(1310100, cte.Emitente.enderEmit.CEP);
             Assert.Equal("1140001000", cte.Emitente.enderEmit.fone);
             Assert.Equal("11222333000181", cte.Remetente.CNPJCPF);
+            Assert.All(new[] { cte.Identificacao.toma4.enderToma.CEP, cte.Remetente.enderReme.CEP, cte.Expedidor.enderExped[0].CEP, cte.Destinatario.enderDest.CEP, cte.Recebedor.enderReceb[0].CEP }, cep => Assert.Equal(1001000, cep));
             Assert.Equal("Rua A", Assert.Single(cte.Expedidor.enderExped).xLgr);
             Assert.Equal(1058, Assert.Single(cte.Recebedor.enderReceb).cPais);
             Assert.Equal("Frete", Assert.Single(cte.ValoresPrestacaoServico.Componentes).xNome);
