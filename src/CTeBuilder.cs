@@ -301,7 +301,7 @@ namespace DorraVo.CTe
 
             // vTotDFe is set only when IBS/CBS data exists, and it repeats the total service
             // value. Otherwise it stays null, so that element is left out.
-            informacoesImpostosCtev4_00.vTotDFe = cteDTO.IbsCbsIs != null ? cteDTO.ValoresDaPrestacaoDeServico.ValorTotalPrestacaoServico : (decimal?)null;
+            informacoesImpostosCtev4_00.vTotDFe = cteDTO.IbsCbsIs != null ? cteDTO.ValoresDaPrestacaoDeServico.ValorTotalPrestacaoServico : null;
             // The mapped result is read from its first object. The ?. operators cover null
             // references along the chain, but not an empty objetos list.
             informacoesImpostosCtev4_00.IBSCBS = cteDTO.IbsCbsIs == null ? null : new ResultadoCalculoMapper().Map(cteDTO.IbsCbsIs)?.objetos[0]?.tribCalc?.IBSCBS;

@@ -24,7 +24,7 @@ namespace DorraVo.CTe
             // is filtered out.
             var parteCTe = retorno.Right(retorno.Length - posicaoCTeEnvio);
 
-            var envio = parteEnvio.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Where(l => l.Contains("=")); ;
+            var envio = parteEnvio.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Where(l => l.Contains("="));
             var cte = parteCTe.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Where(l => l.Contains("="));
 
             // Each section gets its own dictionary, so the same name (e.g. the XML payload) may
