@@ -493,11 +493,11 @@ namespace DorraVo.CTe
                 // Empty entries are dropped, so "a;;b;" yields two parties. Whitespace around an
                 // entry is not trimmed here and is passed on to DesformataCnpjCpf.
                 var autorizadosAsString = cnpjsCpfsAutorizados.Split(new[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries);
-                foreach (var autorizadodString in autorizadosAsString)
+                foreach (var autorizadoString in autorizadosAsString)
                 {
                     var autorizado = new AutXML
                     {
-                        CNPJCPF = autorizadodString.DesformataCnpjCpf()
+                        CNPJCPF = autorizadoString.DesformataCnpjCpf()
                     };
                     autorizados.Add(autorizado);
                 }
