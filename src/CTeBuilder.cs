@@ -291,7 +291,7 @@ namespace DorraVo.CTe
             // always "90".
             informacoesImpostosCtev4_00.ICMSSN = cteDTO.Icms.IndicadorSimplesNacional != 1 ? null : new ICMSCTe
             {
-                cst = "90",
+                cst = Constants.VO.CstIcmsCTeVO.Outros90.Codigo,
                 indSN = cteDTO.Icms.IndicadorSimplesNacional,
             };
             informacoesImpostosCtev4_00.infAdFisco = cteDTO.InfoAdicionaisFisco;
